@@ -181,7 +181,7 @@ public class WebSaver : MonoBehaviour
     /// whether it resends or finds nothing stored. Each report that resolves takes off one more.
     /// </summary>
     private int aFlag = 6;
-    private int sFlag = 18;
+    private int sFlag = 6;
 
     private bool endWait = false;
 
