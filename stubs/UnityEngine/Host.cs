@@ -103,9 +103,9 @@ namespace UnityEngine
 		private static List<MonoBehaviour> Behaviours()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject go in objects.ToArray()) {
-				foreach (Component c in go.components.ToArray()) {
-					if (c is MonoBehaviour b && b.enabled && go.activeSelf && !go.destroyed) { list.Add(b); }
+			foreach (GameObject go in objects.FindAll(o => o.activeSelf && !o.destroyed)) {
+				foreach (Component c in go.components) {
+					if (c is MonoBehaviour b && b.enabled) { list.Add(b); }
 				}
 			}
 			return list;
