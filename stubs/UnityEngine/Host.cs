@@ -103,7 +103,7 @@ namespace UnityEngine
 		private static List<MonoBehaviour> Behaviours()
 		{
 			List<MonoBehaviour> list = new List<MonoBehaviour>();
-			foreach (GameObject go in objects.FindAll(o => o.activeSelf && !o.destroyed)) {
+			foreach (GameObject go in objects.FindAll(o => o.activeSelf)) {
 				foreach (Component c in go.components) {
 					if (c is MonoBehaviour b && b.enabled) { list.Add(b); }
 				}

@@ -3,7 +3,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -49,7 +48,7 @@ namespace UnityEngine
 
 		public static GameObject Find(string name)
 		{
-			return Host.objects.Find(o => o.active && !o.destroyed && o.name == name);
+			return Host.objects.Find(o => o.active && o.name == name);
 		}
 
 		public T AddComponent<T>() where T : Component
