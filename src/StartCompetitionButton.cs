@@ -13,8 +13,8 @@ public class StartCompetitionButton : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // tap needs gameScript, which is looked up only when a SceneTraveller object exists.
-        if (GameObject.Find("SceneTraveller"))
+        // tap needs gameScript, which is looked up only when a GameScript object exists.
+        if (GameObject.Find("GameScript"))
         {
             gameScript = GameObject.Find("GameScript").GetComponent<GameScript>();
         }

@@ -173,6 +173,22 @@ public class MenuTests : GameTest
 	}
 
 	[Fact]
+	public void StartCompetitionButtonStartsWithoutSceneTraveller()
+	{
+		gcgp.gameObject.SetActive(false);
+		Screen.width = 1000;
+		Screen.height = 2000;
+		StartCompetitionButton button = Build<StartCompetitionButton>("StartCompetition");
+		button.gs = new GUISkin();
+		button.activateThese = new GameObject[0];
+		button.disableThese = new GameObject[0];
+
+		Host.Click(100, 1500);
+		Host.Frame();
+		Assert.True(gameScript.competitionIsOn);
+	}
+
+	[Fact]
 	public void TapToNextSceneLoadsTheNextInTheBuildList()
 	{
 		TapToNextScene tap = Build<TapToNextScene>("Next");
