@@ -28,8 +28,8 @@ public class WebSaver : MonoBehaviour
     public string gameMode = string.Empty; //set this!
 
     /// <summary>
-    /// Null when no SceneTraveller exists. Every PlayerPrefs key below includes gcgp.userID, so
-    /// backups are kept per user and need this set.
+    /// Without a SceneTraveller, Start logs an error and nothing is sent. Every PlayerPrefs key
+    /// below includes gcgp.userID, so backups are kept per user and need this set.
     /// </summary>
     private GameCenterAndGooglePlay gcgp;
 
@@ -74,6 +74,11 @@ public class WebSaver : MonoBehaviour
         if (GameObject.Find("SceneTraveller"))
         {
             gcgp = GameObject.Find("SceneTraveller").GetComponent<GameCenterAndGooglePlay>();
+        }
+        else
+        {
+            Debug.LogError("Can't save, no SceneTraveller");
+            return;
         }
 
 

@@ -106,4 +106,15 @@ public class WebSaverTests : GameTest
 		Assert.Contains("Error: Can't save, no gameMode set", Debug.lines);
 		Assert.Empty(Social.scores);
 	}
+
+	[Fact]
+	public void NoSceneTravellerLogsAnErrorAndSendsNothing()
+	{
+		gcgp.gameObject.SetActive(false);
+		Throw("72.34", "Javelin");
+		Host.Seconds(8);
+
+		Assert.Contains("Error: Can't save, no SceneTraveller", Debug.lines);
+		Assert.Empty(Social.scores);
+	}
 }
