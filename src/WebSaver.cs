@@ -232,16 +232,18 @@ public class WebSaver : MonoBehaviour
 
     /// <summary>
     /// The achievement is sent only after the score report resolves, by callback or by the 5-second
-    /// timeout. Either path takes one off sFlag.
+    /// timeout, whichever comes first; it takes one off sFlag.
     /// </summary>
     IEnumerator ReportBoth(int score, string mode, string a)
     {
         bool connectionIsOn = false;
+        bool timedOut = false;
 
         //Star leaderboard report
         string leaderboardID = GetLeaderBoardID(mode);
         Social.ReportScore(score, leaderboardID, (bool success) => {
-            // handle success or failure
+            // handle success or failure; an answer after the timeout is ignored
+            if (timedOut) return;
             connectionIsOn = true;
             if (!success)
             {
@@ -262,6 +264,7 @@ public class WebSaver : MonoBehaviour
         yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(5));
         if(!connectionIsOn)
         {
+            timedOut = true;
             bothFlag = true;
 
             BackupScore (score, mode);
@@ -280,12 +283,14 @@ public class WebSaver : MonoBehaviour
     IEnumerator ReportScore(int score, string mode)
     {
         bool connectionIsOn = false;
+        bool timedOut = false;
 
         if (Application.platform != RuntimePlatform.OSXEditor)
         {
             string leaderboardID = GetLeaderBoardID(mode);
             Social.ReportScore(score, leaderboardID, (bool success) => {
-                // handle success or failure
+                // handle success or failure; an answer after the timeout is ignored
+                if (timedOut) return;
                 connectionIsOn = true;
                 if (success)
                 {
@@ -302,6 +307,7 @@ public class WebSaver : MonoBehaviour
             yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(5));
             if (!connectionIsOn)
             {
+                    timedOut = true;
                     BackupScore(score, mode);
 
                     sFlag -= 1;
@@ -320,6 +326,7 @@ public class WebSaver : MonoBehaviour
     IEnumerator UnlockAchievement(string a)
     {
         bool connectionIsOn = false;
+        bool timedOut = false;
 
         //Star achievement report
         string achievementID = GetAchievementID(a);
@@ -330,7 +337,8 @@ public class WebSaver : MonoBehaviour
         }
 
         Social.ReportProgress(achievementID, 100.0f, (bool success) => {
-            // handle success or failure
+            // handle success or failure; an answer after the timeout is ignored
+            if (timedOut) return;
             connectionIsOn = true;
             if (success)
             {
@@ -346,6 +354,7 @@ public class WebSaver : MonoBehaviour
         yield return StartCoroutine(CoroutineUtil.WaitForRealSeconds(5));
         if (!connectionIsOn)
         {
+            timedOut = true;
             BackupAchievement(a);
             aFlag -= 1;
         }
