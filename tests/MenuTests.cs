@@ -3,7 +3,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>Jobs 5 to 10: the mode and level menu, settings, start competition, next scene, new version panel and ad button text.</summary>
+/// <summary>The mode and level menu, settings, start competition, next scene, new version panel and ad button text.</summary>
 public class MenuTests : GameTest
 {
 	private GameObject Controls()

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 using Xunit;
 
-/// <summary>Jobs 11 to 14: view recording, show while pressed, visible to one camera, full-screen GUI texture.</summary>
+/// <summary>View recording, show while pressed, visible to one camera, full-screen GUI texture.</summary>
 public class ObjectTests : GameTest
 {
 	private ViewRecordingButton Recording()

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 1 to 3: sign-in, leaderboards and achievements.</summary>
+/// <summary>Sign-in, leaderboards and achievements.</summary>
 public class SignInTests : GameTest
 {
 	[Fact]

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 4: a WebSaver reports a throw, keeps what is not taken and resends it.</summary>
+/// <summary>A WebSaver reports a throw, keeps what is not taken and resends it.</summary>
 public class WebSaverTests : GameTest
 {
 	private const string Board = GPGSIds.leaderboard_javelin_single_throw;
