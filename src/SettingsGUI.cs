@@ -33,12 +33,11 @@ public class SettingsGUI : MonoBehaviour
 		// These sizes are written into the assigned GUISkin's styles, so every user of that skin
 		// sees them.
 		GUI.skin = skin;
-		GUIStyle toggle = GUI.skin.toggle;
 	    GUI.skin.button.fontSize = (int)(this.fontSize*resMult);
 	    GUI.skin.box.fontSize = (int)(this.fontSize*resMult);
 	    GUI.skin.label.fontSize = (int)(this.fontSize*resMult);
 	    GUI.skin.textField.fontSize = (int)(this.fontSize*resMult);
-	    toggle.fontSize = (int)(this.fontSize*resMult);
+	    GUI.skin.toggle.fontSize = (int)(this.fontSize*resMult);
 	    
 	    // The menu fills the middle 75% of each axis: 1080x1920 gives 810x1440 at (135, 240).
 	    float width = Screen.width*0.75f;
