@@ -24,14 +24,14 @@ public class UpdateAdButtonText : MonoBehaviour
         // 80 leaves 40, so it is enabled.
         if ((stc.adFrequency - stc.count) > 49)
         {
-            t.text = gameScript.Translate("nextAdAfter") + ": " + ((stc.adFrequency - stc.count)) + ".\n" + gameScript.Translate("pushAdLimit") + " 50.";
+            t.text = gameScript.Translate("nextAdAfter") + ": " + (stc.adFrequency - stc.count) + ".\n" + gameScript.Translate("pushAdLimit") + " 50.";
 
             // Needs a CanvasGroup on the text's parent.
             t.transform.parent.gameObject.GetComponent<CanvasGroup>().interactable = false;
         }
         else
         {
-            t.text = gameScript.Translate("nextAdAfter") + ": " + ((stc.adFrequency - stc.count)) + ".\n" + gameScript.Translate("pushAd");
+            t.text = gameScript.Translate("nextAdAfter") + ": " + (stc.adFrequency - stc.count) + ".\n" + gameScript.Translate("pushAd");
 
             t.transform.parent.gameObject.GetComponent<CanvasGroup>().interactable = true;
         }        
