@@ -200,10 +200,6 @@ public class WebSaver : MonoBehaviour
         {
             gcs = Mathf.RoundToInt(float.Parse(d) * 100);
         }
-        else
-        {
-            gcs = 0;
-        }
 
         // Checks once per frame until both counters reach zero or endWait is set.
         while(sFlag > 0 || aFlag > 0)
