@@ -517,11 +517,9 @@ public class WebSaver : MonoBehaviour
     /// </summary>
     private void ShowMessage(string msg)
     {
-        GameObject mb;
-        mb = Instantiate(Resources.Load("MessageBox")) as GameObject;
+        GameObject mb = Instantiate(Resources.Load("MessageBox")) as GameObject;
 
-        MessageBox mboxObj;
-        mboxObj = mb.GetComponent<MessageBox>();
+        MessageBox mboxObj = mb.GetComponent<MessageBox>();
         mboxObj.message = msg;
     }
 }
